@@ -2,8 +2,6 @@ using System;
 using System.Net.Http;
 using System.Threading.Tasks;
 
-using VelraTro.IpGeoLocation;
-
 namespace VelraTro.IpGeoLocation.Example
 {
     /// <summary>

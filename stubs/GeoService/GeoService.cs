@@ -43,6 +43,7 @@ namespace VelraTro.IpGeoLocation.Stub
         static void Answer(HttpListenerContext context)
         {
             var parts = context.Request.Url.AbsolutePath.Trim('/').Split('/');
+            var json = parts[^1] == "json";
             var ip = parts.Length == 2 ? parts[0] : context.Request.RemoteEndPoint.Address.ToString();
             var record = IPAddress.TryParse(ip, out var address)
                 ? RANGES.Where(r => IPNetwork.Parse(r.Range).Contains(address)).Select(r => JsonNode.Parse(r.Record)).FirstOrDefault()
@@ -51,11 +52,11 @@ namespace VelraTro.IpGeoLocation.Stub
             if (record != null)
             {
                 record["ip"] = ip;
-                text = parts[^1] == "json" ? record.ToJsonString() : record[parts[^1]]?.ToString();
+                text = json ? record.ToJsonString() : record[parts[^1]]?.ToString();
             }
             var body = Encoding.UTF8.GetBytes(text ?? "");
             context.Response.StatusCode = String.IsNullOrEmpty(text) ? 404 : 200;
-            context.Response.ContentType = parts[^1] == "json" ? "application/json" : "text/plain";
+            context.Response.ContentType = json ? "application/json" : "text/plain";
             context.Response.OutputStream.Write(body);
             context.Response.Close();
         }
